@@ -1,0 +1,6 @@
+namespace CyveLor.Localization.Base;
+
+public abstract class ButtonLanguageBase : SerializableSelfClass
+{
+    protected ButtonLanguageBase() : base() { }
+}

@@ -1,0 +1,6 @@
+namespace CyveLor.Localization.Base;
+
+public abstract class MessageLanguageBase : SerializableSelfClass
+{
+    protected MessageLanguageBase() : base() { }
+}

@@ -1,0 +1,17 @@
+namespace CyveLor.Packs.Data.Direct.CANService;
+/// <summary>
+/// Asks for the sub-device type table.
+/// </summary>
+public class PackV7CANSubDevTypesAsk : PackV7CANService
+{
+    public static new readonly PackV7CANService.CANServiceCommandType PackCANCommand = PackV7CANService.CANServiceCommandType.GetSubDevType;
+    public static new readonly PackV7Direct.DirectPackType PackCommand = PackV7CANService.PackCommandAsk;
+
+    public static new readonly PackV7.ClassPackType PackClass = PackV7Data.PackClass;
+    public static new readonly PackV7Data.TypePackType PackType = PackV7Direct.PackType;
+
+    public PackV7CANSubDevTypesAsk() : base()
+    {
+        CANCommand = PackCANCommand;
+    }
+}

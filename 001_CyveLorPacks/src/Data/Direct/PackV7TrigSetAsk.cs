@@ -1,0 +1,89 @@
+using CyveLor.Packs;
+
+namespace CyveLor.Packs.Data.Direct
+{
+    /// <summary>
+    /// Request to set trigger inputs. Byte 1 holds the channel count and the mask starts at byte 2.
+    /// </summary>
+    public class PackV7TrigSetAsk : PackV7Direct
+    {
+        public static readonly DirectPackType PackCommand = DirectPackType.AskTrigInputSet;
+        public static readonly ClassPackType PackClass = PackV7Data.PackClass;
+        public static readonly TypePackType PackType = PackV7Direct.PackType;
+
+        public byte ChannelCount
+        {
+            get => Data.Length > 1 ? Data[1] : (byte)0;
+            set
+            {
+                // Byte 0 is carried over when growing to two bytes.
+                if (Data.Length < 2)
+                {
+                    byte old = Data[0];
+                    Data = new byte[2]; Data[0] = old;
+                }
+                Data[1] = value;
+            }
+        }
+
+        public Union64 ChannelMask
+        {
+            get
+            {
+                Union64 result = new Union64();
+                int pos = 2;
+                if (pos < Data.Length)
+                    result.Byte0 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte1 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte2 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte3 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte4 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte5 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte6 = Data[pos++];
+                if (pos < Data.Length)
+                    result.Byte7 = Data[pos++];
+
+                return result;
+            }
+            set
+            {
+                // ChannelCount has to be written first, because it decides how many mask bytes are
+                // stored. For example, 0 channels give len 2, so no mask bytes are written.
+                int len = (int)(Math.Ceiling(ChannelCount / 8.0) + 2);
+                if (Data.Length < len)
+                {
+                    byte[] tmpdata = new byte[len];
+                    Data.CopyTo(tmpdata, 0);
+                    Data = tmpdata;
+                }
+                int pos = 2;
+                if (pos < Data.Length)
+                    Data[pos++] = value.Byte0;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte1;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte2;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte3;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte4;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte5;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte6;
+                    if (pos < Data.Length)
+                    Data[pos++] = value.Byte7;            }
+        }
+
+        public PackV7TrigSetAsk()
+        {
+            Command = PackCommand;
+        }
+    }
+}
