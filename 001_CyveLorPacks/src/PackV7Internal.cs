@@ -1,8 +1,6 @@
 using CyveLor.Cripto;
 using CyveLor.Models;
 using CyveLor.Packs;
-using CyveLor.TCPLoader;
-using CyveLor.Packs.ProdTest;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;

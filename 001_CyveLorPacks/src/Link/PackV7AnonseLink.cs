@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CyveLor.TCPLoader;
 
 namespace CyveLor.Packs.Link;
 

@@ -1,5 +1,4 @@
 using CyveLor.Localization.Base;
-using CyveLor.Localization.Classes;
 
 namespace CyveLor.Localization;
 

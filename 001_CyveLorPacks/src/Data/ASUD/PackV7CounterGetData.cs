@@ -116,7 +116,7 @@ public class PackV7CounterGetDataAns : PackV7ASUD
 				// Each value name is big-endian: the high byte comes first.
 				union.Byte1 = Data[num];
 				union.Byte0 = Data[num + 1];
-				if ((item.ValueName != union.Value))
+				if (((short)item.ValueName != union.Value))
 				{
 					// On non-current archives a name mismatch throws out of the method. On Current
 					// the value is skipped and the offset stays where it is.

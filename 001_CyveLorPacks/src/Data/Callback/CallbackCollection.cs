@@ -123,16 +123,7 @@ public class CallbackCollection : ICallbackCollection, IBaseCollection<CallbackO
 	/// Each handler runs on a thread-pool task, and callers do not await it, so handlers may run
 	/// after the lock is released.
 	/// </summary>
-	private async Task CallOnChangeAsync(CallbackOptions opt)
-	{
-		await Task.Run(delegate
-		{
-			OnChange?.GetInvocationList().ToList().ForEach(delegate(Delegate F)
-			{
-				F.DynamicInvoke(opt);
-			});
-		});
-	}
+	private Task CallOnChangeAsync(CallbackOptions opt) => OnChange.SendAllAsync(opt);
 
 	/// <summary>
 	/// Drops entries whose time has run out or that are marked Del, and raises OnChange for each

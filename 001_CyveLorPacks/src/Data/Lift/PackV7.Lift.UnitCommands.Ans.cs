@@ -1,4 +1,4 @@
-using CyveLor.Models.DeviceV7;
+using static CyveLor.Models.DeviceV7;
 using System;
 
 namespace CyveLor.Packs.Data.Lift
@@ -98,9 +98,9 @@ namespace CyveLor.Packs.Data.Lift
         }
 
         /// <summary>
-        /// The packV7 argument is not read here; only the command is set.
+        /// Ответ. Пакет на выполнение запроса UnitCommands
         /// </summary>
-        public PackV7UnitCommandsAns(PackV7 packV7)
+        public PackV7UnitCommandsAns(PackV7 packV7) : base(packV7)
         {
             Command = PackCommand;
         }

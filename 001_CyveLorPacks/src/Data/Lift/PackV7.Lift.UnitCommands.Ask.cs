@@ -1,4 +1,4 @@
-using CyveLor.Models.DeviceV7;
+using static CyveLor.Models.DeviceV7;
 
 namespace CyveLor.Packs.Data.Lift
 {

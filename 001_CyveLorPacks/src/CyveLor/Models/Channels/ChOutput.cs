@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using CyveLor.Packs.Data.Direct;
-using CyveLor.Sets.Direct;
 
 namespace CyveLor.Models.Channels;
 

@@ -26,7 +26,7 @@ public class ChSecure : ChannelsV7
     }
 
     /// <inheritdoc />
-    public override bool EqualsByParam(IBaseObject other) => Key.Equals(other);
+    public override bool EqualsByParam(IBaseObject other) => other is ChSecure item && Key.Equals(item.Key);
 
     /// <inheritdoc />
     public override IBaseObject FromDB(SqlDataReader data)

@@ -26,7 +26,7 @@ public class ChStub : ChannelsV7
     }
 
     /// <inheritdoc />
-    public override bool EqualsByParam(IBaseObject other) => Stub.Equals(other);
+    public override bool EqualsByParam(IBaseObject other) => other is ChStub item && Stub.Equals(item.Stub);
 
     /// <inheritdoc />
     public override IBaseObject FromDB(SqlDataReader data)

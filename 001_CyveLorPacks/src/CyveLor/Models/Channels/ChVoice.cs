@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using CyveLor.Channels;
 using CyveLor.Packs.Data.Direct;
 
 namespace CyveLor.Models.Channels;

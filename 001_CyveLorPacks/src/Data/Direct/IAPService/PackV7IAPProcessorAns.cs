@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CyveLor.Packs.Data.Direct.NtpService;
 
 namespace CyveLor.Packs.Data.Direct.IAPService
 {

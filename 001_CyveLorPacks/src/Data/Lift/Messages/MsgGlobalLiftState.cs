@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using CyveLor.Models.DeviceV7;
+using static CyveLor.Models.DeviceV7;
 
 namespace CyveLor.Packs.Data.Lift.Messages
 {
