@@ -44,6 +44,20 @@ namespace IxmeVo.Views
         private Border? _placeholder = null;
         private int _originalIndex = -1;
 
+        public MainView()
+        {
+            InitializeComponent();
+            LUVisualizers = new();
+            _placeholder = new Border();
+            _driver = new DriverV7NetPTL();
+            _driver.Run();
+        }
+
+        protected override void OnDataContextChanged(EventArgs e)
+        {
+            base.OnDataContextChanged(e);
+            _viewModel = DataContext as MainViewModel;
+        }
 
         private void cbLang_SelectionChanged(object? sender, Avalonia.Controls.SelectionChangedEventArgs e)
         {
@@ -182,7 +196,9 @@ namespace IxmeVo.Views
         {
             if (luVisualizer == null) return;
 
-            ViewOnDoubleTapped(luVisualizer, null);
+            // Only the enlarged panel is put back first, so a panel in the grid is not enlarged.
+            if (luVisualizer == _detachedVisualizer)
+                ViewOnDoubleTapped(luVisualizer, null);
             LUVisualizers.Remove(luVisualizer);
             _grid.Children.Remove(luVisualizer);
         }

@@ -1,0 +1,7 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace IxmeVo.ViewModels;
+
+public class ViewModelBase : ObservableObject
+{
+}
