@@ -100,8 +100,9 @@ namespace CyveLor.Packs.Data
                 case TypePackType.Direct: return PackV7Direct.Parse(pack);
                 case TypePackType.Callback: return PackV7Callback.Parse(pack);
                 case TypePackType.Lift: return PackV7Lift.Parse(pack);
-                // Every type without a case here, ASUD included, comes back as a plain PackV7Data
-                // with its raw body.
+                case TypePackType.ASUD: return PackV7ASUD.Parse(pack);
+                // Every type without a case here comes back as a plain PackV7Data with its raw
+                // body.
                 default: return new PackV7Data(pack);
             }
         }

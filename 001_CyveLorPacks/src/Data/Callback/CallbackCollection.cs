@@ -207,7 +207,7 @@ public class CallbackCollection : ICallbackCollection, IBaseCollection<CallbackO
 				}
 				// A packet is flushed when it holds 8 entries or when the last entry has been
 				// seen. Example: 10 eligible entries give packets of 8 and 2.
-				if (list2.Count >= 8 || ++num == Callbacks.Count)
+				if (++num == Callbacks.Count || list2.Count >= 8)
 				{
 					PackV7CallbacksSetAsk item = new PackV7CallbacksSetAsk
 					{

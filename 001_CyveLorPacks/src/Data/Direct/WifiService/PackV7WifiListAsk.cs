@@ -11,6 +11,6 @@ namespace CyveLor.Packs.Data.Direct.WifiService
         public static readonly DirectPackType PackCommand = PackCommandAsk;
         public static readonly ClassPackType PackClass = PackV7Data.PackClass;
         public static readonly TypePackType PackType = PackV7Direct.PackType;
-        public PackV7WifiListAsk() { Command = PackCommand; }
+        public PackV7WifiListAsk() { Command = PackCommand; WifiCommand = PackWifiCommand; }
     }
 }

@@ -10,6 +10,6 @@ namespace CyveLor.Packs.Data.Direct.WifiService
         public static readonly DirectPackType PackCommand = PackCommandAsk;
         public static readonly ClassPackType PackClass = PackV7Data.PackClass;
         public static readonly TypePackType PackType = PackV7Direct.PackType;
-        public PackV7WifiRestartApAsk() { Command = PackCommand; }
+        public PackV7WifiRestartApAsk() { Command = PackCommand; WifiCommand = PackWifiCommand; }
     }
 }
