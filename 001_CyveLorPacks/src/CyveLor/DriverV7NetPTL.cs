@@ -125,6 +125,8 @@ public class DriverV7NetPTL : IDriverActions
         ip.CryptMe(dev.Key, dev.Protocol);
         lock (waiting) waiting.Add(ip);
         ip.SendedTime = DateTime.Now;
+        // Sended is set before the datagram leaves, so a quick answer's Confirmed comes after it.
+        SetState(pack, PackV7.StatePackType.Sended);
         try
         {
             client.Send(ip.Crypted, ip.Crypted.Length, dev.Address.Host, dev.Address.Port);
@@ -132,9 +134,9 @@ public class DriverV7NetPTL : IDriverActions
         catch (Exception e) when (e is SocketException or ObjectDisposedException)
         {
             lock (waiting) waiting.Remove(ip);
+            SetState(pack, PackV7.StatePackType.Timeout);
             return 0;
         }
-        SetState(pack, PackV7.StatePackType.Sended);
         _ = WaitConfirmAsync(ip);
         return pack.PackID;
     }
