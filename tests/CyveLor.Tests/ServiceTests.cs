@@ -1,0 +1,90 @@
+using CyveLor.Packs;
+using CyveLor.Packs.Data;
+using CyveLor.Packs.Data.Direct;
+using CyveLor.Packs.Data.Direct.CANService;
+using CyveLor.Packs.Data.Direct.IAPService;
+using CyveLor.Packs.Data.Direct.WifiService;
+
+namespace CyveLor.Tests;
+
+/// <summary>
+/// L4 CAN, L5 IAP and L6 Wi-Fi service packets.
+/// </summary>
+public class ServiceTests
+{
+    private static PackV7 Direct(params byte[] body) => Wire.Data(PackV7Data.TypePackType.Direct, body);
+
+    [Fact]
+    public void CanService_RequestsAndAnswers()
+    {
+        Assert.Equal(new byte[] { 0x9F, 0x01 }, new PackV7CANStateAsk().Data);
+        Assert.Equal(new byte[] { 0x9F, 0x80 }, new PackV7CANResetAsk().Data);
+
+        var body = new byte[33];
+        (body[0], body[1], body[2], body[13], body[14]) = (0x1F, 0x01, 12, 0x34, 0x12);
+        var state = Assert.IsType<PackV7CANStateAns>(Direct(body)).CANState;
+        Assert.Equal((12, 0x1234), (state.DEVCNTALL, state.CANFaultRXSYST));
+        Assert.Equal(0, ((PackV7CANStateAns)Direct(body[..32])).CANState.DEVCNTALL);
+
+        Assert.IsType<PackV7CANResetAns>(Direct(0x1F, 0x80));
+        Assert.Equal(typeof(PackV7CANService), Direct(0x1F, 0x42).GetType());
+    }
+
+    [Fact]
+    public void IapWriteAsk_FlagsEveryFragmentButTheLast()
+    {
+        var write = new PackV7IAPWriteAsk { Num = 3 };
+        write.Fragment = new PackV7IAPWriteAsk.FragmentPageSturct { Offset = 0x0102, Buff = new byte[] { 7, 8, 9 }, isLastFrag = false };
+
+        Assert.Equal(new byte[] { 0x83, 0x19 | 0x80, 3, 0x02, 0x01, 7, 8, 9 }, write.Data);
+        Assert.Equal(PackV7IAPService.IAPServiceCommandType.WritePage, write.IAPCommand);
+        Assert.Equal((0x0102, false), (write.Fragment.Offset, write.Fragment.isLastFrag));
+
+        write.Fragment = new PackV7IAPWriteAsk.FragmentPageSturct { Offset = 0x0105, Buff = new byte[] { 1, 2, 3 }, isLastFrag = true };
+        Assert.Equal(0x19, write.Data[1]);
+        Assert.True(write.Fragment.isLastFrag);
+    }
+
+    [Fact]
+    public void IapAnswers_PickTheirClass_AndReportTheError()
+    {
+        var read = new byte[19];
+        (read[0], read[1], read[2], read[3], read[4], read[5], read[6], read[9]) = (0x03, 0x17, 4, 0xAA, 0x55, 0x00, 0x10, 0x01);
+        "PAGE0001"u8.ToArray().CopyTo(read, 11);
+        var page = Assert.IsType<PackV7IAPReadAns>(Direct(read));
+        Assert.False(page.isError);
+        Assert.Equal((PackV7IAPReadAns.PageDesription.Ok, true, 0x011000, "PAGE0001"),
+            (page.PageState.Description, page.PageState.isActive, page.PageState.Lenght, page.PageState.Name));
+
+        read[1] |= 0x80;
+        var failed = Assert.IsType<PackV7IAPReadAns>(Direct(read));
+        Assert.Equal(PackV7IAPService.IAPErrorType.Error, failed.Error);
+        Assert.Null(failed.PageState.Name);
+
+        var state = Assert.IsType<PackV7IAPStateAns>(Direct(0x03, 0x15, 2, 5, 48, 3, 4)).IAPState;
+        Assert.Equal((2, 5, 48, 3, 4), (state.AppVer, state.SoftVer, state.PageCount, state.PageCur, state.WriteFragsCount));
+        Assert.IsType<PackV7IAPClearAns>(Direct(0x03, 0x11, 1));
+        Assert.IsType<PackV7IAPProcessorAns>(Direct(0x03, 0x0F));
+        Assert.Equal(typeof(PackV7IAPService), Direct(0x03, 0x42).GetType());
+    }
+
+    [Fact]
+    public void WifiService_RequestsNameTheirAction_AndAnswersDecode()
+    {
+        Assert.Equal(new byte[] { 0x89, 0x80 }, new PackV7WifiRestartApAsk().Data);
+        Assert.Equal(new byte[] { 0x89, 0x01 }, new PackV7WifiStateAPAsk().Data);
+
+        var ap = new byte[48];
+        (ap[0], ap[1], ap[2]) = (0x09, 0x01, 0);
+        (ap[3], ap[4], ap[5], ap[6]) = (0xA1, 0xB2, 0xC3, 0xD4);
+        ap[17] = 3;
+        (ap[19], ap[20], ap[21], ap[22]) = (192, 168, 4, 1);
+        (ap[37], ap[38]) = (1, 4);
+        "lift"u8.ToArray().CopyTo(ap, 39);
+        var options = Assert.IsType<PackV7WifiStateAPAns>(Direct(ap)).OptionsAP;
+        Assert.Equal((0xA1B2C3D4u, true, "192.168.4.1", true), (options.ChipId, options.IsEnabled, options.IP.ToString(), options.DHCP));
+        Assert.Equal("lift"u8.ToArray(), options.SSID);
+
+        Assert.IsType<PackV7WifiRestartApAns>(Direct(0x09, 0x80));
+    }
+}
