@@ -19,6 +19,8 @@ public class AsudTests
         Assert.Equal(new byte[] { 32, 0 }, ask.Data[3..5]);
         Assert.Equal("000042"u8.ToArray(), ask.Data[5..11]);
         Assert.Equal(new byte[] { 0x80, 0x25, 0 }, ask.Data[18..21]);
+        // The counter table builds from the library's counter kinds; the tree holds none yet.
+        Assert.Empty(CounterCollection.Counters);
     }
 
     [Fact]
