@@ -119,7 +119,7 @@ public class DriverV7NetPTL : IDriverActions
         var ip = new PackV7Internal(pack)
         {
             ServerID = ServerIdent,
-            Ident = (byte)(Interlocked.Increment(ref lastIdent) % 255 + 1),
+            Ident = (byte)((uint)Interlocked.Increment(ref lastIdent) % 255 + 1),
             Address = dev.Address,
         };
         ip.CryptMe(dev.Key, dev.Protocol);
