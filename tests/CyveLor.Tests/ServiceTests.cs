@@ -39,9 +39,11 @@ public class ServiceTests
         Assert.Equal(new byte[] { 0x83, 0x19 | 0x80, 3, 0x02, 0x01, 7, 8, 9 }, write.Data);
         Assert.Equal(PackV7IAPService.IAPServiceCommandType.WritePage, write.IAPCommand);
         Assert.Equal((0x0102, false), (write.Fragment.Offset, write.Fragment.isLastFrag));
+        Assert.Equal(new byte[] { 7, 8, 9 }, write.Fragment.Buff);
 
-        write.Fragment = new PackV7IAPWriteAsk.FragmentPageSturct { Offset = 0x0105, Buff = new byte[] { 1, 2, 3 }, isLastFrag = true };
-        Assert.Equal(0x19, write.Data[1]);
+        // A shorter last chunk on the same request carries exactly 5 + length bytes, no old tail.
+        write.Fragment = new PackV7IAPWriteAsk.FragmentPageSturct { Offset = 0x0105, Buff = new byte[] { 1, 2 }, isLastFrag = true };
+        Assert.Equal(new byte[] { 0x83, 0x19, 3, 0x05, 0x01, 1, 2 }, write.Data);
         Assert.True(write.Fragment.isLastFrag);
     }
 
@@ -64,7 +66,11 @@ public class ServiceTests
         var state = Assert.IsType<PackV7IAPStateAns>(Direct(0x03, 0x15, 2, 5, 48, 3, 4)).IAPState;
         Assert.Equal((2, 5, 48, 3, 4), (state.AppVer, state.SoftVer, state.PageCount, state.PageCur, state.WriteFragsCount));
         Assert.IsType<PackV7IAPClearAns>(Direct(0x03, 0x11, 1));
-        Assert.IsType<PackV7IAPProcessorAns>(Direct(0x03, 0x0F));
+        // Two records from byte 7, then the 'T' marker and the seconds of 2025-03-01 after them.
+        var processors = Assert.IsType<PackV7IAPProcessorAns>(Direct(
+            [0x03, 0x0F, 1, 0x52, 0x10, 1, 2, 4, 9, 0, 1, 2, 5, 9, 0, 1, 3, 0x54, .. BitConverter.GetBytes(1740787200u)]));
+        Assert.Equal(new byte[] { 4, 5 }, processors.Proccessors.Select(p => p.DNum));
+        Assert.Equal(new DateTime(2025, 3, 1, 0, 0, 0, DateTimeKind.Utc), processors.SoftDate);
         Assert.Equal(typeof(PackV7IAPService), Direct(0x03, 0x42).GetType());
     }
 

@@ -87,15 +87,15 @@ namespace CyveLor.Packs.Data.Direct.IAPService
         }
 
         /// <summary>
-        /// Expects marker 0x54 at offset 5 + Count*5, then 4 bytes of seconds since
-        /// PackV7NtpAns.Epoch, low byte first. For example, Count 2 puts the marker at 15. Without
+        /// Expects marker 0x54 at offset 7 + Count*5, after the records, then 4 bytes of seconds since
+        /// PackV7NtpAns.Epoch, low byte first. For example, Count 2 puts the marker at 17. Without
         /// it, the result is DateTime.MinValue.
         /// </summary>
         public DateTime SoftDate // дата выкладывания обновлений 
         {
             get
             {
-                int ptr = 5 + Count * 5; // 5 - Схема: класс, платформа, тип, признак, Count ; 
+                int ptr = 7 + Count * 5; // 7 - Схема: команда, код IAP, класс, платформа, тип, признак, Count ; 
                 if (Data.Length <= ptr+4 || Data[ptr++] != 0x54) return DateTime.MinValue;
                 Union32 val = new Union32();
                 val.Byte0 = Data[ptr++];

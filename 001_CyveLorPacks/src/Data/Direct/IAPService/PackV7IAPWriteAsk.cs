@@ -82,10 +82,9 @@ public class PackV7IAPWriteAsk : PackV7IAPService
             ret.Offset = off.Value;
 
             ret.isLastFrag = isLastFrag;
-            // Reads Data.Length-6 bytes from index 5, which leaves out the final byte, so a round
-            // trip after the setter loses one buffer byte.
-            ret.Buff = new byte[Data.Length-6];
-            Array.Copy(Data, 5, ret.Buff, 0, Data.Length - 6);
+            // The fragment runs from index 5 to the end of Data.
+            ret.Buff = new byte[Data.Length-5];
+            Array.Copy(Data, 5, ret.Buff, 0, Data.Length - 5);
             return ret;
         }
         set
@@ -97,7 +96,7 @@ public class PackV7IAPWriteAsk : PackV7IAPService
                 int _BufferSize = value.Buff.Length;
                 // Resizes to exactly 5 + length. Indexes 0-2 are copied, so Num must already be
                 // set or the old array must be at least 3 bytes.
-                if(Data.Length <= 5 + _BufferSize)
+                if(Data.Length != 5 + _BufferSize)
                 {
                     byte[] new_Data = new byte[5 + _BufferSize];
                     new_Data[0] = Data[0];
