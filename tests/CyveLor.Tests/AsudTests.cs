@@ -56,5 +56,7 @@ public class AsudTests
         value.ValueBytes = new byte[] { 0xFF, 0xFF };
         Assert.Equal((ushort)65535, value.Value);
         Assert.Throws<FormatException>(() => value.ValueStr = "lift");
+        // A value built with its name alone is the float zero.
+        Assert.Equal(new byte[4], new VirtualValue(VirtualValue.ValueNames.t1).ValueBytes);
     }
 }

@@ -23,6 +23,7 @@ public class DirectTests
     {
         var body = new byte[34];
         body[2] = 0x21;
+        (body[25], body[26]) = (0x52, 0x10);
         (body[11], body[12], body[13], body[14], body[15]) = (1, 2, 7, 0, 12);
         (body[16], body[17]) = (0x05, 0x01);
         (body[21], body[22], body[23]) = (4, 0x01, 0x02);
@@ -42,6 +43,9 @@ public class DirectTests
         Assert.Equal((VirtualDeviceV7.ServicesType)0x0105, device.Services);
         Assert.Equal((VirtualDeviceV7.StateFlagsType)0x0201, device.FlagsSpecialState);
         Assert.Equal(new DateTime(1970, 1, 3, 0, 0, 0, DateTimeKind.Utc), device.SoftDate);
+        // The high nibble of byte 25 gives bits 8-11 of the device type, its low nibble the platform.
+        var who = (PackV7WhoAns)Answer(WhoBody());
+        Assert.Equal((2, 0x510), (who.Bplatform, who.Cdevtype));
 
         // A sub-device answers with its CAN id; a short answer describes no device.
         Assert.Equal(5, Assert.IsType<SubDeviceV7>(((PackV7WhoAns)Answer(WhoBody(), 5)).Device).CanID);
@@ -70,6 +74,11 @@ public class DirectTests
         var stubs = Assert.IsType<PackV7StubAns>(Answer(new byte[] { 0x20, 2, 4, 2, 0, 0, 1, 3, 1, 0 })).Channels;
         Assert.Equal(new[] { PackV7StubAns.StubTypeType.Guard, PackV7StubAns.StubTypeType.FireSmoke }, stubs.Select(s => s.Type));
         Assert.Equal(PackV7StubAns.StubStateType.Cut, stubs[1].Norm);
+
+        // Two channels of 4 bytes from byte 6; the first byte of each is not part of the id.
+        var voice = new byte[] { 0x14, 0x02, 0x01, 0, 0, 2, 9, 1, 2, 3, 9, 4, 5, 6 };
+        Assert.Equal(new uint[] { 0x030201, 0x060504 }, Assert.IsType<PackV7VoiceAns>(Answer(voice)).Channels);
+        Assert.Empty(((PackV7VoiceAns)Answer(voice[..^1])).Channels);
 
         Assert.IsType<PackV7NtpAns>(Answer(new byte[] { 0x08 }));
         Assert.IsType<PackV7EthernetStateAns>(Answer(new byte[] { 0x04 }));

@@ -31,10 +31,12 @@ public class LiftTests
         Assert.Equal(0x1234, (int)lift.Class);
         Assert.Equal(16u, Assert.IsType<MsgTimeStamp>(messages[1]).TimeStamp);
 
-        // A message is read only when something follows it, so a body without the closing zero
-        // loses its last message; a short or unknown message comes back untyped.
-        Assert.Single(((PackV7LiftGetStateAns)Wire.Data(PackV7Data.TypePackType.Lift, body[..^1])).LiftStateMessages);
+        // A message that ends the body is read too; a short or unknown message comes back untyped.
+        Assert.Equal(2, ((PackV7LiftGetStateAns)Wire.Data(PackV7Data.TypePackType.Lift, body[..^1])).LiftStateMessages.Length);
         Assert.Equal(LiftMessage.TagType.None, LiftMessage.Parse(new byte[] { 3, 0x01, 0 }).Tag);
+        // Bit 7 of the cabin panel's test word is power from its battery, bit 3 a bad battery.
+        var panel = Assert.IsType<MsgCabinPUState>(LiftMessage.Parse(new byte[] { 10, (byte)LiftMessage.TagType.CabinPUState, 0, 0, 0, 0, 0x80, 0, 0, 0 }));
+        Assert.Equal(MsgCabinPUState.PUTestFlagType.isPowerByBattary, panel.PUTestFlag);
         Assert.Equal(LiftMessage.TagType.None, LiftMessage.Parse(new byte[] { 3, 0x42, 0 }).Tag);
     }
 

@@ -26,6 +26,11 @@ public class ServiceTests
         Assert.Equal((12, 0x1234), (state.DEVCNTALL, state.CANFaultRXSYST));
         Assert.Equal(0, ((PackV7CANStateAns)Direct(body[..32])).CANState.DEVCNTALL);
 
+        // The type table ends at byte 257; bytes after it are no channels.
+        var types = Enumerable.Repeat((byte)0xFF, 260).ToArray();
+        (types[0], types[1], types[5], types[258]) = (0x1F, 0x03, 4, 4);
+        Assert.Equal(3, Assert.Single(Assert.IsType<PackV7CANSubDevTypesAns>(Direct(types)).Channels).Key);
+
         Assert.IsType<PackV7CANResetAns>(Direct(0x1F, 0x80));
         Assert.Equal(typeof(PackV7CANService), Direct(0x1F, 0x42).GetType());
     }
@@ -65,6 +70,9 @@ public class ServiceTests
 
         var state = Assert.IsType<PackV7IAPStateAns>(Direct(0x03, 0x15, 2, 5, 48, 3, 4)).IAPState;
         Assert.Equal((2, 5, 48, 3, 4), (state.AppVer, state.SoftVer, state.PageCount, state.PageCur, state.WriteFragsCount));
+        // Without the optional fragment count the four fields still read, with one fragment a write.
+        state = ((PackV7IAPStateAns)Direct(0x03, 0x15, 2, 5, 48, 3)).IAPState;
+        Assert.Equal((2, 5, 48, 3, 1), (state.AppVer, state.SoftVer, state.PageCount, state.PageCur, state.WriteFragsCount));
         Assert.IsType<PackV7IAPClearAns>(Direct(0x03, 0x11, 1));
         // Two records from byte 7, then the 'T' marker and the seconds of 2025-03-01 after them.
         var processors = Assert.IsType<PackV7IAPProcessorAns>(Direct(
@@ -83,13 +91,23 @@ public class ServiceTests
         var ap = new byte[48];
         (ap[0], ap[1], ap[2]) = (0x09, 0x01, 0);
         (ap[3], ap[4], ap[5], ap[6]) = (0xA1, 0xB2, 0xC3, 0xD4);
-        ap[17] = 3;
-        (ap[19], ap[20], ap[21], ap[22]) = (192, 168, 4, 1);
-        (ap[37], ap[38]) = (1, 4);
-        "lift"u8.ToArray().CopyTo(ap, 39);
+        (ap[17], ap[19]) = (3, 1);
+        (ap[20], ap[21], ap[22], ap[23]) = (192, 168, 4, 1);
+        (ap[38], ap[39]) = (1, 4);
+        "lift"u8.ToArray().CopyTo(ap, 40);
         var options = Assert.IsType<PackV7WifiStateAPAns>(Direct(ap)).OptionsAP;
-        Assert.Equal((0xA1B2C3D4u, true, "192.168.4.1", true), (options.ChipId, options.IsEnabled, options.IP.ToString(), options.DHCP));
+        Assert.Equal((0xA1B2C3D4u, true, true, "192.168.4.1", true), (options.ChipId, options.IsEnabled, options.isAutoConnect, options.IP.ToString(), options.DHCP));
         Assert.Equal("lift"u8.ToArray(), options.SSID);
+
+        // The station answer has the same fields up to DHCP, then the index of the access point.
+        var sta = new byte[50];
+        (sta[0], sta[1], sta[19]) = (0x09, 0x02, 1);
+        (sta[20], sta[21], sta[22], sta[23]) = (10, 0, 0, 7);
+        (sta[38], sta[39], sta[40]) = (1, 2, 4);
+        "lift"u8.ToArray().CopyTo(sta, 41);
+        var station = Assert.IsType<PackV7WifiStateStaAns>(Direct(sta)).OptionsSta;
+        Assert.Equal((true, "10.0.0.7", true, 2), (station.isAutoConnect, station.IP.ToString(), station.DHCP, station.CurAPID));
+        Assert.Equal("lift"u8.ToArray(), station.SSID);
 
         Assert.IsType<PackV7WifiRestartApAns>(Direct(0x09, 0x80));
     }

@@ -5,7 +5,7 @@ namespace CyveLor.Packs.Voice;
 
 public class PackV7VoiceFrame_G723_1 : PackV7Voice
 {
-    public static new readonly PackV7.ClassPackType PackClass = PackV7Link.PackClass;
+    public static new readonly PackV7.ClassPackType PackClass = PackV7Voice.PackClass;
     public static new readonly TypePackType PackType = TypePackType.G723_1;
     public static byte BUTTON_DOWN = 95;
     public static byte BUTTON_UP = 80;

@@ -109,7 +109,7 @@ public class PackV7CounterGetDataAns : PackV7ASUD
 			VirtualValue[] values = tVDataV.Values;
 			foreach (VirtualValue item in values)
 			{
-				if ((num + 1 > Data.Length))
+				if ((num + 2 > Data.Length))
 				{
 					break;
 				}
@@ -128,6 +128,10 @@ public class PackV7CounterGetDataAns : PackV7ASUD
 				}
 				num += 2;
 				byte[] array = new byte[item.SizeOfValueType];
+				if (num + array.Length > Data.Length)
+				{
+					break;
+				}
 				Array.Copy(Data, num, array, 0, array.Length);
 				num += array.Length;
 				// The clone shares value objects with the template only if TypeHelper.Clone does

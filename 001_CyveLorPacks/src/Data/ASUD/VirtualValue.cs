@@ -41,7 +41,8 @@ namespace CyveLor.Packs.Data.ASUD
         /// <param name="_Dimention">Размерность</param>
         public VirtualValue(ValueNames _ValueName, object _val = null, Type _ValueType = null, string _Dimention = null)
         {
-            // Null arguments keep the field defaults: boxed 0, float and an empty unit.
+            // Null arguments keep the field defaults: float and an empty unit; a null value becomes
+            // the zero of ValueType, so ValueBytes can unbox it.
             ValueName = _ValueName;
             if (_val != null)
             {
@@ -57,6 +58,8 @@ namespace CyveLor.Packs.Data.ASUD
             {
                 ValueType = _ValueType;
             }
+            if (_val == null)
+                Value = Activator.CreateInstance(ValueType);
             if (_Dimention != null)
             {
                 Dimention = (String)_Dimention.Clone();

@@ -46,20 +46,20 @@ public class CallbackCollection : ICallbackCollection, IBaseCollection<CallbackO
 		param.Ret = CallbackOptions.RetType.Info;
 		param.Num = 0;
 		// Entries match on class, type and the full data bytes, so the same subscription is never
-		// stored twice.
-		CallbackOptions callbackOptions = FindFirstByParam(param);
-		if (callbackOptions != null)
+		// stored twice; the search and the insert share one lock.
+		lock (Callbacks)
 		{
-			callbackOptions.Clone(param);
-		}
-		else
-		{
-			lock (Callbacks)
+			CallbackOptions callbackOptions = FindFirstByParam(param);
+			if (callbackOptions != null)
+			{
+				callbackOptions.Clone(param);
+			}
+			else
 			{
 				Callbacks.Add(param);
 			}
+			return Callbacks.IndexOf(param);
 		}
-		return Callbacks.IndexOf(param);
 	}
 
 	/// <summary>

@@ -41,11 +41,11 @@ namespace CyveLor.Packs.Data.Callback
 			{
 				byte count = Count;
 				CallbackOptions[] array = new CallbackOptions[count];
-				// If the buffer is shorter than the count implies, an array of nulls is returned
+				// If the buffer is shorter than the count implies, an empty array is returned
 				// instead of a partial parse.
 				if (base.Data.Length < (int)count * 28 + 2)
 				{
-					return array;
+					return new CallbackOptions[0];
 				}
 				for (int i = 0; i < array.Length; i++)
 				{
@@ -145,7 +145,7 @@ namespace CyveLor.Packs.Data.Callback
 				CallbackOptions[] array = new CallbackOptions[count];
 				if (base.Data.Length < (int)count * 28 + 2)
 				{
-					return array;
+					return new CallbackOptions[0];
 				}
 				for (int i = 0; i < array.Length; i++)
 				{

@@ -57,11 +57,10 @@ namespace CyveLor.Packs.Data.Direct
         {
             get
             {
-                // The length check below compares against len*4+5, while reading runs from byte 6
-                // to byte 6+4*len-1.
+                // Reading runs from byte 6 to byte 6+4*len-1, so len*4+6 bytes are needed.
                 byte len = ChannelsCount;
 
-                if (Data.Length < len * 4 + 5)
+                if (Data.Length < len * 4 + 6)
                     return new uint[0];
                 int pos = 6;
                 uint[] result = new uint[len];

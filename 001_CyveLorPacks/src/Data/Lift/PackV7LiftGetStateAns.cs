@@ -24,9 +24,9 @@ namespace CyveLor.Packs.Data.Lift
                 // Parsing starts at 1 to skip the command code in byte 0.
                 int ld = 1;
                 // A zero length byte ends the loop, which stops it from spinning in place. A
-                // message is taken only if its end lies strictly inside Data, so with a 10-byte
-                // body a 4-byte message at offset 1 is read and the next one starts at offset 5.
-                while(ld<Data.Length && Data[ld]!=0 && ld+Data[ld] < Data.Length)
+                // message is taken only if it ends within Data, so with a 10-byte body a 4-byte
+                // message at offset 1 is read and the next one starts at offset 5.
+                while(ld<Data.Length && Data[ld]!=0 && ld+Data[ld] <= Data.Length)
                 {
                    // The copy includes the message's own length byte, because LiftMessage.Parse
                    // expects the tag at index 1.

@@ -32,7 +32,7 @@ public abstract class LanguageBase : SerializableSelfClass
             var fiEnumPair = GetType().GetField("Enums");
 
             if (FullName == null || fiEnumPair == null)
-                return Convert.ToInt16(enumVal).ToString("X4");
+                return Convert.ToInt64(enumVal).ToString("X4");
 
             FullName = FullName.Replace(".", "_").Replace("+", "_");
 
@@ -42,7 +42,7 @@ public abstract class LanguageBase : SerializableSelfClass
             if (fiEnum != null && fiEnum.GetValue(MyEnums) is SerializableStringDictionary Dict && Dict.ContainsKey(enumVar))
                 return Dict[enumVar];
 
-            return Convert.ToInt16(enumVal).ToString("X4");
+            return Convert.ToInt64(enumVal).ToString("X4");
         }
         else
         {
@@ -52,7 +52,7 @@ public abstract class LanguageBase : SerializableSelfClass
             var fiEnumPair = GetType().GetProperty("Enums", BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Instance);
 
             if (FullName == null || fiEnumPair == null)
-                return Convert.ToInt16(enumVal).ToString("X4");
+                return Convert.ToInt64(enumVal).ToString("X4");
 
             FullName = FullName.Replace(".", "_").Replace("+", "_");
 
@@ -62,7 +62,7 @@ public abstract class LanguageBase : SerializableSelfClass
             if (fiEnum != null && fiEnum.GetValue(MyEnums) is SerializableStringDictionary Dict && Dict.ContainsKey(enumVar))
                 return Dict[enumVar];
 
-            return Convert.ToInt16(enumVal).ToString("X4");
+            return Convert.ToInt64(enumVal).ToString("X4");
         }
     }
 

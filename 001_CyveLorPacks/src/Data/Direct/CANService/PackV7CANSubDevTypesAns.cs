@@ -15,14 +15,12 @@ public class PackV7CANSubDevTypesAns : PackV7CANService
         {
             Dictionary<byte, VirtualDeviceV7.SubDevClassType> channelsnum = new Dictionary<byte, VirtualDeviceV7.SubDevClassType>();
             // Index 2 is skipped since address 0 is the device itself; the key is the index minus
-            // 2.
+            // 2. Bytes after the table are not read.
             if (Data.Length >= 2 + 256)
-                for (int curchan = 3; curchan < Data.Length; curchan++)
+                for (int curchan = 3; curchan < 2 + 256; curchan++)
                 {
                     if (Data[curchan] == 0xff)
                         continue;
-                    // Keys stay within a byte only while the payload is at most 258 bytes; a
-                    // longer one wraps and Add throws on the duplicate key.
                     channelsnum.Add((byte)(curchan - 2), (VirtualDeviceV7.SubDevClassType)Data[curchan]);
                 }
             return channelsnum;

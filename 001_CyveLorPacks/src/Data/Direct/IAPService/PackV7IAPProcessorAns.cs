@@ -17,10 +17,10 @@ namespace CyveLor.Packs.Data.Direct.IAPService
         /// </summary>
         public byte Bplatform => Data.Length <= 3 ? (byte)0 : (byte)(Data[3] & 0b00001111);  //платформа - 
         /// <summary>
-        /// The high nibble of byte 3 is OR'd into byte 4. For example, byte 3 = 0x52 and byte 4 =
-        /// 0x10 give platform 2 and devtype 0x15.
+        /// The high nibble of byte 3 gives bits 8-11 above byte 4. For example, byte 3 = 0x52 and
+        /// byte 4 = 0x10 give platform 2 and devtype 0x510.
         /// </summary>
-        public ushort Cdevtype => Data.Length <= 4 ? (ushort)0 : (ushort)(Data[4] | (Data[3] >> 4) & 0b00001111);  //тип устройства
+        public ushort Cdevtype => Data.Length <= 4 ? (ushort)0 : (ushort)(Data[4] | ((Data[3] >> 4) & 0b00001111) << 8);  //тип устройства
         public byte Elocal => Data.Length <= 5 ? (byte)0 : Data[5]; //Признак местонахождения устройства(0=внешний, 1=внутренний )
         /// <summary>
         /// Ordering uses DNum only.

@@ -38,7 +38,7 @@ public class PackV7IAPReadAns : PackV7IAPService
             if (obj is PageStateStruct)
             {
                 var als = (PageStateStruct)obj;
-                return als.Description == Description && als.isActive == isActive && als.Lenght == Lenght && als.App == App && als.Soft == Soft && als.UnitType == UnitType && als.Name.Equals(Name);
+                return als.Description == Description && als.isActive == isActive && als.Lenght == Lenght && als.App == App && als.Soft == Soft && als.UnitType == UnitType && als.Name == Name;
             }
             return false;
         }
@@ -52,9 +52,9 @@ public class PackV7IAPReadAns : PackV7IAPService
         get
         {
             PageStateStruct ret = new PageStateStruct();
-            // An error reply or a short payload gives an all-default struct with Name null, and
-            // Equals on such a struct throws.
-            if (Data.Length < 16 || isError)
+            // An error reply or a payload shorter than the 19 bytes read below gives an
+            // all-default struct with Name null.
+            if (Data.Length < 19 || isError)
                 return ret;
 
             int currentindx = 3;
@@ -75,8 +75,7 @@ public class PackV7IAPReadAns : PackV7IAPService
             ret.Lenght = len.Value;
 
             ret.UnitType = Data[currentindx++];
-            // The name takes 8 bytes from index 11 in the platform default encoding, so the reply
-            // must be at least 19 bytes. The 16-byte check above does not cover this.
+            // The name takes 8 bytes from index 11 in the platform default encoding.
             ret.Name = System.Text.Encoding.Default.GetString(Data, currentindx, 8); //8
 
             return ret;

@@ -36,8 +36,8 @@ public class PackV7IAPStateAns : PackV7IAPService
             // Defaults to 1 so an older reply without the fragment byte still means one fragment
             // per write.
             ret.WriteFragsCount = 1;
-            // Seven bytes are needed for the four fixed fields; a shorter reply gives zeros and 1.
-            if (Data.Length < 7)
+            // Six bytes are needed for the four fixed fields; a shorter reply gives zeros and 1.
+            if (Data.Length < 6)
                 return ret;
 
             int currentindx = 2;

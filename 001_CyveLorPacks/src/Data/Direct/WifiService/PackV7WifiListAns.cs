@@ -5,7 +5,7 @@ namespace CyveLor.Packs.Data.Direct.WifiService
     //0x0022 - вернуть список доступных сетей
     public class PackV7WifiListAns : PackV7WifiService
     {
-        public static WifiCommandType PackWifiCommand = WifiCommandType.GetStaWifi;
+        public static WifiCommandType PackWifiCommand = WifiCommandType.GetWifiList;
         public static readonly DirectPackType PackCommand = PackCommandAns;
         public static readonly ClassPackType PackClass = PackV7Data.PackClass;
         public static readonly TypePackType PackType = PackV7Direct.PackType;

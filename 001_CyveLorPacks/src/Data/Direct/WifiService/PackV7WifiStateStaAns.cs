@@ -36,7 +36,7 @@ namespace CyveLor.Packs.Data.Direct.WifiService
                     // Only status 2 or 3 counts as enabled.
                     config.IsEnabled = Data[ptr] == 2 || Data[ptr] == 3; ptr++;// 2 - включена | 3 - включена и подключено устройство
                     config.ModePhy = (WifiStaOptions.ModePhyType)Data[ptr++];
-                    config.isAutoConnect = Data[ptr] == 1;
+                    config.isAutoConnect = Data[ptr++] == 1;
                     config.IP = new IPAddress(new[] { Data[ptr++], Data[ptr++], Data[ptr++], Data[ptr++] }); // IP-адрес STA
                     config.Mask = new IPAddress(new[] { Data[ptr++], Data[ptr++], Data[ptr++], Data[ptr++] }); //Mask-адрес STA
                     config.Gw = new IPAddress(new[] { Data[ptr++], Data[ptr++], Data[ptr++], Data[ptr++] }); //DefGW-адрес STA

@@ -35,11 +35,7 @@ namespace CyveLor.Packs.Data.Lift.Messages
             Reserv1 = 1 << 4,                 //Резев1
             Reserv2 = 1 << 5,                 //Резерв2
             Reserv3 = 1 << 6,                 //Резерв3
-            /// <summary>
-            /// This member has the same bit as isBattaryBad, so that bit reads as both flags and
-            /// ToString shows either name.
-            /// </summary>
-            isPowerByBattary = 1 << 3,        //Питание ПУ кабины от батареи
+            isPowerByBattary = 1 << 7,        //Питание ПУ кабины от батареи
         }
 
         /// <summary>

@@ -44,8 +44,8 @@ namespace CyveLor.Packs.Data.Lift.Messages
             [Description("INS")] InputParam,  //Ввод параметров
             [Description("INS")] MP2,         //МП – вкл/выкл
             [Description("COR")] CorrectRide,  //Корректировка
-            [Description("PM")] Moning,       //ПС – утренний
-            [Description("AM")] Evening,      //ПС – вечерний
+            [Description("AM")] Moning,       //ПС – утренний
+            [Description("PM")] Evening,      //ПС – вечерний
             [Description("ATT")] Conductor,    //ПС – ручной
             [Description("Lift off")] RemoteOff,       //ПС – вывод из эксплуатации
             [Description("ALM")] Crash,        //ПС – наезд
