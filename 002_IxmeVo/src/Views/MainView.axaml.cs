@@ -136,13 +136,13 @@ namespace IxmeVo.Views
                         Margin = new Thickness(5),
                     };
                     view.DoubleTapped += ViewOnDoubleTapped;
-                    // Columns grow only while the sum stays below the spinner maximum. For
-                    // example, 4 columns, 3 devices and a maximum of 10 give 7.
-                    if (_grid.Columns + devices.Count < (int)ColsNumeric.Maximum)
+                    // Each new device adds a column while the sum stays below the spinner maximum.
+                    // For example, 4 columns, 3 new devices and a maximum of 10 give 7.
+                    if (_grid.Columns + 1 < (int)ColsNumeric.Maximum)
                     {
                         Dispatcher.UIThread.Invoke((() =>
                         {
-                            _grid.Columns = _grid.Columns + devices.Count;
+                            _grid.Columns = _grid.Columns + 1;
                         }));
                     }
                     LUVisualizers.Add(view);
