@@ -120,6 +120,6 @@ namespace CyveLor.Packs.Data
         /// <summary>
         /// Класс пакетов
         /// </summary>
-        public static new readonly ClassPackType PackClass = global::CyveLor.Packs.PackV7.ClassPackType.Data;
+        public static new readonly ClassPackType PackClass = ClassPackType.Data;
     }
 }

@@ -412,10 +412,10 @@ namespace CyveLor.Packs.Data
         /// <summary>
         /// Класс пакета
         /// </summary>
-        public static new readonly ClassPackType PackClass = global::CyveLor.Packs.Data.PackV7Data.PackClass;
+        public static new readonly ClassPackType PackClass = PackV7Data.PackClass;
         /// <summary>
         /// Тип пакета
         /// </summary>
-        public static new readonly TypePackType PackType = global::CyveLor.Packs.Data.PackV7Data.TypePackType.Direct;
+        public static new readonly TypePackType PackType = TypePackType.Direct;
     }
 }

@@ -100,7 +100,7 @@ namespace CyveLor.Packs.Data
         /// <summary>
         /// Класс пакета
         /// </summary>
-        public static new readonly ClassPackType PackClass = global::CyveLor.Packs.PackV7.ClassPackType.Data;
+        public static new readonly ClassPackType PackClass = ClassPackType.Data;
 
     }
 }

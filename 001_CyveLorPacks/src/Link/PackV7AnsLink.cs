@@ -29,11 +29,11 @@ namespace CyveLor.Packs.Link
         /// <summary>
         /// Класс пакета
         /// </summary>
-        public static new readonly ClassPackType PackClass = global::CyveLor.Packs.Link.PackV7Link.PackClass;
+        public static new readonly ClassPackType PackClass = PackV7Link.PackClass;
 
         /// <summary>
         /// Тип пакета
         /// </summary>
-        public static new readonly TypePackType PackType = global::CyveLor.Packs.Link.PackV7Link.TypePackType.AnswLink;
+        public static new readonly TypePackType PackType = TypePackType.AnswLink;
     }
 }

@@ -45,11 +45,11 @@ namespace CyveLor.Packs.Link
         /// <summary>
         /// Класс пакета
         /// </summary>
-        public static new readonly ClassPackType PackClass = global::CyveLor.Packs.Link.PackV7Link.PackClass;
+        public static new readonly ClassPackType PackClass = PackV7Link.PackClass;
 
         /// <summary>
         /// Тип пакета
         /// </summary>
-        public static new readonly TypePackType PackType = global::CyveLor.Packs.Link.PackV7Link.TypePackType.CloseLink;
+        public static new readonly TypePackType PackType = TypePackType.CloseLink;
     }
 }

@@ -48,16 +48,16 @@ namespace CyveLor.Packs.Data.Lift
         /// <summary>
         /// Тип команды
         /// </summary>
-        public static readonly new LiftPackType PackCommand = global::CyveLor.Packs.Data.PackV7Lift.LiftPackType.AskLiftGetState;
+        public static readonly new LiftPackType PackCommand = LiftPackType.AskLiftGetState;
 
         /// <summary>
         /// Класс пакета
         /// </summary>
-        public static new readonly ClassPackType PackClass = global::CyveLor.Packs.Data.PackV7Data.PackClass;
+        public static new readonly ClassPackType PackClass = PackV7Data.PackClass;
 
         /// <summary>
         /// Тип пакета
         /// </summary>
-        public static new readonly TypePackType PackType = global::CyveLor.Packs.Data.PackV7Data.TypePackType.Lift;
+        public static new readonly TypePackType PackType = TypePackType.Lift;
     }
 }
