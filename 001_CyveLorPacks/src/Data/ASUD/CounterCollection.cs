@@ -10,7 +10,6 @@ public static class CounterCollection
 	/// </summary>
 	static CounterCollection()
 	{
-		Counters = new CounterV7[0];
 		SortedList<int, CounterV7> sortedList = new SortedList<int, CounterV7>();
 		foreach (CounterV7 childClass in TypeHelper.GetChildClasses<CounterV7>())
 		{

@@ -158,8 +158,8 @@ public class CounterV7
 		{
 			return new TVDataV7
 			{
-				Name = (string)Name.Clone(),
-				Serial = (string)Serial.Clone(),
+				Name = Name,
+				Serial = Serial,
 				Num = Num,
 				CurTime = new DateTime(CurTime.Ticks),
 				Arch = Arch,
@@ -210,7 +210,7 @@ public class CounterV7
 	{
 		get
 		{
-			string login = (string)Login.Clone();
+			string login = Login;
 			while (login.Length < 6)
 			{
 				login = "0" + login;
@@ -223,7 +223,7 @@ public class CounterV7
 	{
 		get
 		{
-			string pass = (string)Pass.Clone();
+			string pass = Pass;
 			while (pass.Length < 6)
 			{
 				pass = "0" + pass;

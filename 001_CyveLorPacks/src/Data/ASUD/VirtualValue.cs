@@ -22,7 +22,7 @@ namespace CyveLor.Packs.Data.ASUD
         /// <summary>
         /// Значение
         /// </summary>
-        public object Value = (object)0;
+        public object Value = 0;
         /// <summary>
         /// Тип значения
         /// </summary>
@@ -62,7 +62,7 @@ namespace CyveLor.Packs.Data.ASUD
                 Value = Activator.CreateInstance(ValueType);
             if (_Dimention != null)
             {
-                Dimention = (String)_Dimention.Clone();
+                Dimention = _Dimention;
             }
         }
 

@@ -28,7 +28,7 @@ public class CallbackCollection : ICallbackCollection, IBaseCollection<CallbackO
 			{
 				// Returns a copy taken under the lock, so callers can enumerate it while other
 				// threads change the list.
-				return (CallbackOptions[])Callbacks.ToArray().Clone();
+				return Callbacks.ToArray();
 			}
 		}
 	}

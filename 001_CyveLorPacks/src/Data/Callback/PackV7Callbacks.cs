@@ -43,7 +43,7 @@ namespace CyveLor.Packs.Data.Callback
 				CallbackOptions[] array = new CallbackOptions[count];
 				// If the buffer is shorter than the count implies, an empty array is returned
 				// instead of a partial parse.
-				if (base.Data.Length < (int)count * 28 + 2)
+				if (base.Data.Length < count * 28 + 2)
 				{
 					return new CallbackOptions[0];
 				}
@@ -143,7 +143,7 @@ namespace CyveLor.Packs.Data.Callback
 			{
 				byte count = Count;
 				CallbackOptions[] array = new CallbackOptions[count];
-				if (base.Data.Length < (int)count * 28 + 2)
+				if (base.Data.Length < count * 28 + 2)
 				{
 					return new CallbackOptions[0];
 				}
@@ -229,7 +229,7 @@ namespace CyveLor.Packs.Data.Callback
 			{
 				byte count = Count;
 				CallbackOptions[] array = new CallbackOptions[count];
-				if (base.Data.Length < (int)count * 28 + 2)
+				if (base.Data.Length < count * 28 + 2)
 				{
 					return array;
 				}

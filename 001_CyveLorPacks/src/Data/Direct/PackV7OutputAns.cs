@@ -20,8 +20,7 @@ namespace CyveLor.Packs.Data.Direct
                 // Mask bytes start after the command code and count, filling Byte0 upward, so byte
                 // 2 is the lowest mask byte.
                 int I = 2;
-                Union64 Um;
-                Um = default(Union64);
+                Union64 Um = default;
                 // Each byte is read only while data remains, so a short reply leaves the higher
                 // bytes zero; bytes beyond the eighth are ignored.
                 if (I < Data.Length) Um.Byte0 = Data[I++];

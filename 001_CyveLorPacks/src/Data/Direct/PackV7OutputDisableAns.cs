@@ -17,8 +17,7 @@ namespace CyveLor.Packs.Data.Direct
         {
             get
             {
-                Union64 Um;
-                Um = default(Union64);
+                Union64 Um = default;
                 // Reading starts after the command code and count; missing bytes stay zero, so a
                 // two-byte reply gives an empty mask.
                 int I = 2;

@@ -51,15 +51,15 @@ namespace CyveLor.Packs.Data.Direct
             }
         }
 
-        public Byte Aclass => this.Data.Length > 24 ? (Byte)this.Data[24] : (Byte)0;
+        public Byte Aclass => this.Data.Length > 24 ? this.Data[24] : (Byte)0;
         public Byte Bplatform => this.Data.Length > 25 ? (Byte)(this.Data[25] & 0x0F) : (Byte)0;
         /// <summary>
         /// Byte 26 gives the low 8 bits and the high nibble of byte 25 gives bits 8-11.
         /// </summary>
         public UInt16 Cdevtype => this.Data.Length > 26 ? (UInt16)(this.Data[26] | (((this.Data[25] >> 4) & 0x0F) << 8)) : (UInt16)0;
-        public Byte Elocal => this.Data.Length > 27 ? (Byte)this.Data[27] : (Byte)0;
+        public Byte Elocal => this.Data.Length > 27 ? this.Data[27] : (Byte)0;
 
-        public Byte Count => this.Data.Length > 28 ? (Byte)this.Data[28] : (Byte)0;
+        public Byte Count => this.Data.Length > 28 ? this.Data[28] : (Byte)0;
 
         /// <summary>
         /// The date block follows Count records of 5 bytes each from byte 29. It is the marker 'T'

@@ -1,5 +1,4 @@
 using System.Xml;
-using System.Xml.Serialization;
 using System.Reflection;
 using System;
 using System.IO;
@@ -90,8 +89,6 @@ public abstract class LanguageBase : SerializableSelfClass
     {
         if (string.IsNullOrEmpty(ProjectName))
             ProjectName = AssemblyName;
-
-        var mySerializer = new XmlSerializer(GetType());
 
         string fn = $"{ProjectName}_{CultureName}.xml";
 
