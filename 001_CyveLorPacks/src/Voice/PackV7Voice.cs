@@ -33,7 +33,7 @@ public class PackV7Voice : PackV7
 
     internal static PackV7Voice Parse(PackV7 pack)
     {
-        if (pack.pType == 1)
+        if ((TypePackType)pack.pType == TypePackType.G723_1)
             return new PackV7VoiceFrame_G723_1(pack);
 
         return new PackV7Voice(pack);

@@ -116,7 +116,7 @@ namespace CyveLor.Packs.Data.ASUD
                 // Count is a single byte, so more than 255 values would wrap.
                 this.Data[29] = (byte)value.Length;
 
-                var j = 30;
+                int j = lenheader;
                 foreach (var p in value)
                 {
                     // Descriptors go high byte first, unlike the system code and speeds; for

@@ -105,7 +105,7 @@ namespace CyveLor.Packs.Data.ASUD
                 }
 
                 var pk = new Union16 { Value = (short)value.ValueName };
-                var j = 25;
+                int j = lenheader;
                 // Descriptor is high byte first, while ValueBytes that follow are in the order the
                 // union puts them.
                 this.Data[j++] = pk.Byte1;

@@ -105,7 +105,7 @@ namespace CyveLor.Packs.Data.ASUD
                 // Count is one byte, so more than 255 values would wrap.
                 this.Data[30] = (byte)value.Length;
 
-                var j = 31;
+                int j = lenheader;
                 foreach (var p in value)
                 {
                     // Descriptor is high byte first.
