@@ -82,65 +82,65 @@ public class PackV7CounterGetDataAns : PackV7ASUD
 	public CounterV7.TVDataV7[] ParseValues(CounterV7.TVDataV7 _TV)
 	{
 		Union16 union = default(Union16);
-		int num = 0;
+		int pos = 0;
 		int bytesLenSet = _TV.BytesLenSet;
-		List<CounterV7.TVDataV7> list = new List<CounterV7.TVDataV7>();
+		List<CounterV7.TVDataV7> sets = new List<CounterV7.TVDataV7>();
 		for (int i = 0; i < DataSetCount; i++)
 		{
-			num = 11 + i * (bytesLenSet + 4);
-			CounterV7.TVDataV7 tVDataV = (CounterV7.TVDataV7)_TV.Clone();
-			tVDataV.Num = NUM;
-			tVDataV.Arch = Arch;
+			pos = 11 + i * (bytesLenSet + 4);
+			CounterV7.TVDataV7 tv = (CounterV7.TVDataV7)_TV.Clone();
+			tv.Num = NUM;
+			tv.Arch = Arch;
 			try
 			{
 				// A set whose number or archive differs from the template, or whose time bytes are
 				// invalid, is skipped.
-				if ((_TV.Num != tVDataV.Num || _TV.Arch != tVDataV.Arch))
+				if ((_TV.Num != tv.Num || _TV.Arch != tv.Arch))
 				{
 					throw new Exception();
 				}
-				tVDataV.CurTime = new DateTime(Data[num + 3] + 2000, Data[num + 2], Data[num + 1], Data[num], 0, 0);
-				num += 4;
+				tv.CurTime = new DateTime(Data[pos + 3] + 2000, Data[pos + 2], Data[pos + 1], Data[pos], 0, 0);
+				pos += 4;
 			}
 			catch
 			{
 				continue;
 			}
-			VirtualValue[] values = tVDataV.Values;
+			VirtualValue[] values = tv.Values;
 			foreach (VirtualValue item in values)
 			{
-				if ((num + 2 > Data.Length))
+				if ((pos + 2 > Data.Length))
 				{
 					break;
 				}
 				// Each value name is big-endian: the high byte comes first.
-				union.Byte1 = Data[num];
-				union.Byte0 = Data[num + 1];
+				union.Byte1 = Data[pos];
+				union.Byte0 = Data[pos + 1];
 				if (((short)item.ValueName != union.Value))
 				{
 					// On non-current archives a name mismatch throws out of the method. On Current
 					// the value is skipped and the offset stays where it is.
-					if ((tVDataV.Arch != CounterV7.ArchType.Current))
+					if ((tv.Arch != CounterV7.ArchType.Current))
 					{
 						throw new Exception();
 					}
 					continue;
 				}
-				num += 2;
+				pos += 2;
 				byte[] array = new byte[item.SizeOfValueType];
-				if (num + array.Length > Data.Length)
+				if (pos + array.Length > Data.Length)
 				{
 					break;
 				}
-				Array.Copy(Data, num, array, 0, array.Length);
-				num += array.Length;
+				Array.Copy(Data, pos, array, 0, array.Length);
+				pos += array.Length;
 				// The clone shares value objects with the template only if TypeHelper.Clone does
 				// not copy them.
 				item.ValueBytes = array;
 			}
-			list.Add(tVDataV);
+			sets.Add(tv);
 		}
-		return list.ToArray();
+		return sets.ToArray();
 	}
 
 	public PackV7CounterGetDataAns(PackV7 pack)

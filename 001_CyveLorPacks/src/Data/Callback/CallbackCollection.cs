@@ -194,8 +194,8 @@ public class CallbackCollection : ICallbackCollection, IBaseCollection<CallbackO
 	/// </summary>
 	public PackV7CallbacksSetAsk[] GetPacks(Union32 _ServerIdent, byte CANID)
 	{
-		List<PackV7CallbacksSetAsk> list = new List<PackV7CallbacksSetAsk>();
-		List<CallbackOptions> list2 = new List<CallbackOptions>();
+		List<PackV7CallbacksSetAsk> packs = new List<PackV7CallbacksSetAsk>();
+		List<CallbackOptions> batch = new List<CallbackOptions>();
 		int num = 0;
 		lock (Callbacks)
 		{
@@ -203,23 +203,23 @@ public class CallbackCollection : ICallbackCollection, IBaseCollection<CallbackO
 			{
 				if (callback.LeftTime > TimeSpan.Zero && callback.Num == 0)
 				{
-					list2.Add(callback);
+					batch.Add(callback);
 				}
 				// A packet is flushed when it holds 8 entries or when the last entry has been
 				// seen. Example: 10 eligible entries give packets of 8 and 2.
-				if (++num == Callbacks.Count || list2.Count >= 8)
+				if (++num == Callbacks.Count || batch.Count >= 8)
 				{
 					PackV7CallbacksSetAsk item = new PackV7CallbacksSetAsk
 					{
 						CanID = CANID,
 						ServerIdent = _ServerIdent,
-						Callback = list2.ToArray()
+						Callback = batch.ToArray()
 					};
-					list2.Clear();
-					list.Add(item);
+					batch.Clear();
+					packs.Add(item);
 				}
 			}
 		}
-		return list.ToArray();
+		return packs.ToArray();
 	}
 }
