@@ -3,7 +3,7 @@ namespace CyveLor.Packs.Data.Direct
     public class PackV7FindAsk : PackV7Direct
     {
         /// <summary>
-        /// 时间(秒)
+        /// Время (сек.)
         /// </summary>
         public byte TimerSec
         {
@@ -24,20 +24,20 @@ namespace CyveLor.Packs.Data.Direct
             }
         }
         /// <summary>
-        /// 命令码
+        /// Команда
         /// </summary>
         public static readonly DirectPackType PackCommand = DirectPackType.AskFind;
         /// <summary>
-        /// 类型
+        /// Класс пакета
         /// </summary>
         public static readonly ClassPackType PackClass = PackV7Data.PackClass;
         /// <summary>
-        /// 包类型
+        /// Тип пакета
         /// </summary>
         public static readonly TypePackType PackType = PackV7Direct.PackType;
 
         /// <summary>
-        /// 构造
+        /// Конструктор
         /// </summary>
         public PackV7FindAsk()
         {

@@ -7,11 +7,11 @@ namespace CyveLor.Packs.Data.Direct
     public class PackV7OutputAns : PackV7Direct
     {
         /// <summary>
-        /// 通道数
+        /// Количество каналов
         /// </summary>
         public byte ChannelsCount => (Data.Length > 1) ? Data[1] : (byte)0;
         /// <summary>
-        /// 通道掩码
+        /// Маска каналов
         /// </summary>
         public Union64 ChannelsMask
         {
@@ -36,27 +36,27 @@ namespace CyveLor.Packs.Data.Direct
         }
 
         /// <summary>
-        /// 命令码
+        /// Команда
         /// </summary>
         public static readonly DirectPackType PackCommand = DirectPackType.AnsOutputState;
         /// <summary>
-        /// 类型
+        /// Класс пакета
         /// </summary>
         public static readonly ClassPackType PackClass = PackV7Data.PackClass;
         /// <summary>
-        /// 包类型
+        /// Тип пакета
         /// </summary>
         public static readonly TypePackType PackType = PackV7Direct.PackType;
 
         /// <summary>
-        /// 构造函数
+        /// Конструктор
         /// </summary>
-        /// <param name="pack">包</param>
+        /// <param name="pack">Пакет для разбора</param>
         public PackV7OutputAns(PackV7 pack) : base(pack)
         { }
 
         /// <summary>
-        /// 文本描述
+        /// Текстовое описание
         /// </summary>
         /// <returns></returns>
         public override string ToString()

@@ -6,20 +6,20 @@ namespace CyveLor.Packs.Data.Direct
     public class PackV7OutputAsk : PackV7Direct
     {
         /// <summary>
-        /// 命令码
+        /// Команда
         /// </summary>
         public static readonly DirectPackType PackCommand = DirectPackType.AskOutputState;
         /// <summary>
-        /// 类型
+        /// Класс пакета
         /// </summary>
         public static readonly ClassPackType PackClass = PackV7Data.PackClass;
         /// <summary>
-        /// 包类型
+        /// Тип пакета
         /// </summary>
         public static readonly TypePackType PackType = PackV7Direct.PackType;
 
         /// <summary>
-        /// 构造函数
+        /// Конструктор
         /// </summary>
         public PackV7OutputAsk()
         {
