@@ -14,7 +14,7 @@ namespace CyveLor.Tests;
 
 /// <summary>
 /// A1, A4 to A9: MainView as the program builds it. OnLoaded reads the test host's own command
-/// line, so its device-file branch is taken here by hand: the device list, then CreateMines.
+/// line, so its device-file branch is taken here by hand: the device list, then CreateVisualizers.
 /// </summary>
 public class ProgramTests : IDisposable
 {
@@ -26,7 +26,7 @@ public class ProgramTests : IDisposable
         File.WriteAllLines(file, new[] { "127.0.0.1:47101 11 pw Lift A", "127.0.0.1:47102 12 pw Lift B", "127.0.0.1:47103 13 pw" });
         var devices = DeviceV7Visual.FromArgs(new[] { "IxmeVo", file }, false);
         typeof(MainView).GetField("devices", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(view, devices);
-        Call("CreateMines", devices);
+        Call("CreateVisualizers", devices);
     }
 
     public void Dispose() => File.Delete(file);

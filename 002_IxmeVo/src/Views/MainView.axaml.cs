@@ -109,7 +109,7 @@ namespace IxmeVo.Views
             switch (devices.Count)
             {
                 case <= 70 and > 0:
-                    CreateMines(devices);
+                    CreateVisualizers(devices);
                     break;
                 case 0:
                     this.MainGrid.Children.Add(new TextBlock { Text = _viewModel.Lang.Messages.DeviceNotFindError, FontWeight = FontWeight.Bold, FontSize = 18, VerticalAlignment = VerticalAlignment.Center, HorizontalAlignment = HorizontalAlignment.Center});
@@ -122,7 +122,7 @@ namespace IxmeVo.Views
 
         /// <summary>
         /// Arguments arrive as one string split on single spaces. This uses _grid and
-        /// LUVisualizers, so it expects CreateMines to have run.
+        /// LUVisualizers, so it expects CreateVisualizers to have run.
         /// </summary>
         public void OnSecondStart(string args)
         {
@@ -157,7 +157,7 @@ namespace IxmeVo.Views
             }
         }
         
-        private void CreateMines(List<DeviceV7Visual> devices)
+        private void CreateVisualizers(List<DeviceV7Visual> devices)
         {
             _grid = new UniformGrid
             {
