@@ -61,7 +61,7 @@ namespace IxmeVo.Views
 
         private void cbLang_SelectionChanged(object? sender, Avalonia.Controls.SelectionChangedEventArgs e)
         {
-            if (DataContext is MainViewModel vm && sender is ComboBox combo && combo.SelectedValue != null)
+            if (DataContext is MainViewModel && sender is ComboBox combo && combo.SelectedValue != null)
             {
                 if (combo.SelectedValue is string langStr)
                 {
@@ -84,7 +84,7 @@ namespace IxmeVo.Views
                 {
                     devices = DeviceV7Visual.FromArgs(args, false).ToList();
                 }
-                catch (Exception exception)
+                catch (Exception)
                 {
                     this.Content = new TextBlock
                     {
@@ -140,10 +140,10 @@ namespace IxmeVo.Views
                     // For example, 4 columns, 3 new devices and a maximum of 10 give 7.
                     if (_grid.Columns + 1 < (int)ColsNumeric.Maximum)
                     {
-                        Dispatcher.UIThread.Invoke((() =>
+                        Dispatcher.UIThread.Invoke(() =>
                         {
                             _grid.Columns = _grid.Columns + 1;
-                        }));
+                        });
                     }
                     LUVisualizers.Add(view);
                     _grid.Children.Add(view);
@@ -221,7 +221,7 @@ namespace IxmeVo.Views
                     StretchDirection = StretchDirection.DownOnly
                 };
         
-                var _panel = new StackPanel
+                var panel = new StackPanel
                 {
                     Orientation = Orientation.Vertical,
                     Spacing = 3,
@@ -229,7 +229,7 @@ namespace IxmeVo.Views
                     HorizontalAlignment = HorizontalAlignment.Center
                 };
         
-                viewbox.Child = _panel;
+                viewbox.Child = panel;
 
                 // The index is read before removal, since IndexOf returns -1 afterwards. A parent
                 // that is not a Panel leaves everything unchanged.
@@ -243,7 +243,7 @@ namespace IxmeVo.Views
                 _originalParent.Children.Remove(luVisualizer);
                 _originalParent.Children.Insert(_originalIndex, _placeholder);
                 
-                _panel.Children.Add(luVisualizer);
+                panel.Children.Add(luVisualizer);
                 
                 _detachedVisualizer = luVisualizer;
                 
@@ -267,9 +267,9 @@ namespace IxmeVo.Views
                 {
                     // The placeholder's index is read before it is removed, so the panel lands in
                     // the same cell.
-                    var placeholder = _originalParent.Children.IndexOf(_placeholder);
+                    var placeholderIndex = _originalParent.Children.IndexOf(_placeholder);
                     _originalParent.Children.Remove(_placeholder);
-                    _originalParent.Children.Insert(placeholder, _detachedVisualizer);
+                    _originalParent.Children.Insert(placeholderIndex, _detachedVisualizer);
                 }
                 // State is cleared in every case so the next double tap enlarges again.
                 _detachedVisualizer = null;
